@@ -57,7 +57,7 @@ namespace GTAV_Installer
         // This function is used to crash report
         public async void sendWebhook(string message)
         {
-            DiscordWebhookClient dwc = new DiscordWebhookClient("https://discord.com/api/webhooks/YOUR_WEBHOOK_ID/YOUR_WEBHOOK_TOKEN");
+            DiscordWebhookClient dwc = new DiscordWebhookClient(Environment.GetEnvironmentVariable("DISCORD_WEBHOOK_URL") ?? "https://discord.com/api/webhooks/YOUR_WEBHOOK_ID/YOUR_WEBHOOK_TOKEN");
             // The embed text is the caller's message followed by a blank line and the Windows user
             // name of whoever runs the tool, so every report carries that name.
             DiscordMessage dm = new DiscordMessage("New Error!:grinning:", "GTA ACI",
